@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads SceneName LoadingDelay seconds after the splash scene starts.
+/// </summary>
+public class MenuLoaderAfterSplash : MonoBehaviour
+{
+
+	public string SceneName = "Enter Scene Name Here!" ; 
+
+	public float LoadingDelay = 1f;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		this.Invoke ("LM" , LoadingDelay);	
+	}
+	
+	void LM ()
+	{
+		Application.LoadLevel (SceneName);
+		}
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class SmoothFollowCS : MonoBehaviour {
+	
+	public Transform target;
+	public float distance = 10.0f;
+	public float height = 5.0f;
+	public float heightDamping = 2.0f;
+	public float rotationDamping = 3.0f;
+
+	public bool AddRotationOffset;
+	public float RotationOffsetValue = 5;
+
+	
+	/// <summary>
+	/// LateUpdate runs after the target has moved this frame, avoiding a one-frame lag.
+	/// </summary>
+	void LateUpdate () {
+		// Early out if we don't have a target
+		if (!target) {return;}
+		
+		// Calculate the current rotation angles
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
+		
+		// Damp the rotation around the y-axis
+		// with optional RotationOffsetValue
+		if (AddRotationOffset) {
+			// LerpAngle takes the short way around 360, so crossing 0/360 does not spin the
+			// camera.
+			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle + RotationOffsetValue, rotationDamping * Time.deltaTime);
+		}
+		else {
+			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		}
+		
+		// Damp the height
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping* Time.deltaTime);
+		
+		// Convert the angle into a rotation
+		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
+		
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.position;
+		// Only yaw is damped; position snaps behind the target each frame, so distance stays
+		// fixed.
+		transform.position -= currentRotation * Vector3.forward * distance;
+		
+		// Set the height of the camera
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
+		
+		// Always look at the target
+		transform.LookAt(target);
+	}
+}
