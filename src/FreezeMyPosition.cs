@@ -7,7 +7,7 @@ using UnityEngine;
 public class FreezeMyPosition : MonoBehaviour 
 {
 
-	public Opponent_AI OAI;
+	public Opponent_AI_New OAI;
 
 	public GameObject CarRend1 , CarRend2 , Car1 ;
 

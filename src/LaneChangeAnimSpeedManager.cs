@@ -6,7 +6,7 @@ using UnityEngine;
 public class LaneChangeAnimSpeedManager : MonoBehaviour
 {
 
-	public LapCountManager LCM;
+	public LapCountManagerCS LCM;
 	
 	// Use this for initialization
 	void Start () {
@@ -19,37 +19,37 @@ public class LaneChangeAnimSpeedManager : MonoBehaviour
 		// Other laps leave the current value as it is, so after lap 8 it stays at 3.0.
 		if (LCM.CurrentLap == 2)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.4f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.4f;
 		}
 
 		else if (LCM.CurrentLap == 3)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.5f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.5f;
 		}
 
 		else if (LCM.CurrentLap == 4)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.6f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.6f;
 		}
 
 		else if (LCM.CurrentLap == 5)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.7f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.7f;
 		}
 
 		else if (LCM.CurrentLap == 6)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.8f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.8f;
 		}
 
 		else if (LCM.CurrentLap == 7)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 2.9f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 2.9f;
 		}
 
 		else if (LCM.CurrentLap == 8)
 		{
-			gameObject.GetComponent<LaneChanger>().LaneChangingSpeed = 3.0f;
+			gameObject.GetComponent<LaneChangerCS>().LaneChangingSpeed = 3.0f;
 		}
 
 	}
