@@ -501,12 +501,15 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 	}
 
 	public void LoadLevel4 () {
+		LoadLevelAsyn ("Level4");
 	}
 
 	public void LoadLevel5 () {
+		LoadLevelAsyn ("Level5");
 	}
 
 	public void LoadLevel6 () {
+		LoadLevelAsyn ("Level6");
 	}
 
 	public void LoadMenu () {

@@ -64,6 +64,7 @@ public class MainCamAnimationPlayerCS : MonoBehaviour {
 	}
 
 	public void PlayLapCompleteAnim () {
+		gameObject.GetComponent<Animation> ().CrossFade("CamAnimationLapComplete", 0.01f);
 	}
 
 	public void PlayRaceCompleteAnim () {

@@ -413,9 +413,11 @@ public class PlayerCarAI_CS : MonoBehaviour {
 	}
 	
 	private void ShowSkidMark () {
+		straightSkidMarks.SetActive (true);
 	}
 	
 	private void OffSkidMark () {
+		straightSkidMarks.SetActive (false);
 	}
 	
 	private void offSkidFunc() {
