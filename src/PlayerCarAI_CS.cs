@@ -48,9 +48,6 @@ public class PlayerCarAI_CS : MonoBehaviour {
 
 	// Init
 	void Awake(){
-		// Snapshot of the inspector value before any push or car bonus, so push decay returns to
-		// this base.
-		OrignalMaxSpeed = MaxSpeed;
 		get_player_number ();
 	}
 
@@ -129,6 +126,9 @@ public class PlayerCarAI_CS : MonoBehaviour {
 		// Must run after Awake has set player_carNumber, since it picks the active car and applies
 		// speed bonuses from it.
 		activateAcquiredPlayer ();
+		// Snapshot of the top speed with the car bonus and before any push, so push decay returns
+		// to this base and the bonus holds.
+		OrignalMaxSpeed = MaxSpeed;
 		// Resets the failure reason so Update's "No Reason" branch drives the car at start.
 		PlayerPrefs.SetString ("LEVEL_FAILED_REASON", "No Reason");
 		OffSkidMark (); // MAKE SURE SKID MARKS IS OFF
