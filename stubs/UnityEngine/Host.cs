@@ -68,6 +68,15 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 		}
 
+		// The application is paused or resumed: every live script gets OnApplicationPause.
+		public static void ApplicationPause(bool paused)
+		{
+			foreach (MonoBehaviour mb in behaviours.ToArray())
+			{
+				if (mb.live) { Send(mb, "OnApplicationPause", paused); }
+			}
+		}
+
 		public static void Key(string name) { nextKeys.Add(name); }
 		public static void AddTouch(Vector2 position, TouchPhase phase) { nextTouches.Add(new Touch { position = position, phase = phase }); }
 
