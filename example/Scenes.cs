@@ -71,7 +71,9 @@ public static class Scenes
 		r.mover.waypoints = track;
 		r.ai = car.AddComponent<PlayerCarAI_CS>();
 		r.crash = car.AddComponent<CollisionDetectorCS>();
-		car.AddComponent<PlayerCarSoundManagerCS>().CarSound = car.AddComponent<AudioSource>();
+		PlayerCarSoundManagerCS engine = car.AddComponent<PlayerCarSoundManagerCS>();
+		engine.CarSound = car.AddComponent<AudioSource>();
+		engine.val = 1;
 		GameObject lanes = Obj("Lanes", car.transform);
 		lanes.AddComponent<Animation>();
 		r.ai.Lane_Changer = lanes.AddComponent<LaneChangerCS>();
@@ -104,7 +106,7 @@ public static class Scenes
 		sparks.AddComponent<ParticleEmissionController>().ParentMover = r.mover;
 		GameObject wheel = Obj("Wheel", lanes.transform);
 		wheel.AddComponent<PlayerWheelSpeedManager_CS>().PlayerMover = r.mover;
-		wheel.AddComponent<player_wheel_rotator>().PlayerHomove = r.mover;
+		Obj("FrontWheel", lanes.transform).AddComponent<player_wheel_rotator>().PlayerHomove = r.mover;
 
 		follow.target = car.transform;
 		shaker.PCAI = r.ai;

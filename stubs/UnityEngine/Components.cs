@@ -49,7 +49,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume { get; set; } = 1f;
-		public float pitch { get; set; } = 1f;
+		float pitchValue = 1f;
+		public float pitch { get { return pitchValue; } set { pitchValue = value < -3f ? -3f : value > 3f ? 3f : value; } }
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
