@@ -43,14 +43,15 @@ static class Play
 
 	public static GameObject Named(string name) { return GameObject.Find(name); }
 
-	// What the game logs while the action runs.
+	// What the game logs, and the errors it reports, while the action runs.
 	public static string Log(Action action)
 	{
-		TextWriter was = Console.Out;
+		TextWriter was = Console.Out, wasError = Console.Error;
 		StringWriter log = new StringWriter();
 		Console.SetOut(log);
+		Console.SetError(log);
 		try { action(); }
-		finally { Console.SetOut(was); }
+		finally { Console.SetOut(was); Console.SetError(wasError); }
 		return log.ToString();
 	}
 

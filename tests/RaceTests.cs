@@ -164,6 +164,18 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void Screens_ARestartJustAfterTheLevelCompleteScreenEndsTheOldScenesInvokes()
+	{
+		Play.Start("Level1");
+		Play.Until(() => Play.Find<Game_Manager_CS>().Level_Complete_Screen, 60f);
+		Play.Wait(0.5f);
+		string log = Play.Log(() => Play.Do("click Game_Manager_CS.restart_level", "wait 6"));
+		Assert.True(Play.Find<Game_Manager_CS>().Play_Screen);
+		Assert.DoesNotContain("Exception", log);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
 	public void J08_Position_RanksTheHorseAgainstTheTwoOpponents()
 	{
 		Play.Start("Level1");

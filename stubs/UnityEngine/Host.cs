@@ -245,7 +245,7 @@ namespace UnityEngine
 			if (obj is Transform) { return; }
 			obj.destroyed = true;
 			MonoBehaviour mb = obj as MonoBehaviour;
-			if (mb != null)
+			if (!ReferenceEquals(mb, null))
 			{
 				Refresh(mb);
 				behaviours.Remove(mb);
@@ -253,7 +253,7 @@ namespace UnityEngine
 				coroutines.RemoveAll(c => c.target == mb);
 			}
 			Component comp = obj as Component;
-			if (comp != null) { comp.gameObject.components.Remove(comp); }
+			if (!ReferenceEquals(comp, null)) { comp.gameObject.components.Remove(comp); }
 		}
 
 		internal static void AddInvoke(MonoBehaviour target, string method, float delay, float rate)
