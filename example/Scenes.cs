@@ -36,7 +36,7 @@ public static class Scenes
 		}
 	}
 
-	// A looped track of 24 waypoints round a circle of radius 30 that starts at the lap line, (0, 0, 0).
+	// A looped track of 24 waypoints round a circle of radius 30 that starts at (0, 0, 0).
 	static Vector3[] Track()
 	{
 		Vector3[] points = new Vector3[24];
@@ -159,18 +159,12 @@ public static class Scenes
 		fuel.FuelPercText = Label("FuelText", bar.transform);
 		h.ai.PFMCS = fuel;
 
-		LapCountManagerCS laps = Obj("LapLine").AddComponent<LapCountManagerCS>();
-		laps.PlayerCar = h.ai.transform;
+		LapCountManagerCS laps = LapLine(h, track, play);
 		laps.GMCS = gm;
 		laps.PC = position;
 		laps.FinalLap = Application.loadedLevelName == "EndlessMode" ? 100 : 3;
 		laps.CanShowFireWorks = true;
 		laps.FireWorks = Obj("FireWorks", null, false);
-		laps.LApTExt = Label("LapText", play.transform);
-		laps.MCAPCS = h.cam;
-		Fill(laps);
-		laps.LapCompleteAudio.AddComponent<DisableMeAfterTime2>().DisableTime = 1.5f;
-		laps.FinalLapAudio.AddComponent<DisableMeAfterTime2>().DisableTime = 1.5f;
 		h.ai.Lane_Changer.gameObject.AddComponent<LaneChangeAnimSpeedManager>().LCM = laps;
 
 		position.PlayerMover = h.mover;
@@ -212,6 +206,22 @@ public static class Scenes
 		ImageEffectsHandler effects = Obj("Effects", play.transform).AddComponent<ImageEffectsHandler>();
 		effects.SlowEffect = slow;
 		effects.BlurrEffect = blur;
+	}
+
+	// The lap counter with its text and cues. The line stands 7 units on from waypoint 0 towards waypoint 1: a
+	// runner comes within its 7 units as it passes waypoint 0, so its lap and its mover's currentPoint turn over
+	// together.
+	static LapCountManagerCS LapLine(Runner h, Vector3[] track, GameObject play)
+	{
+		LapCountManagerCS laps = Obj("LapLine").AddComponent<LapCountManagerCS>();
+		laps.transform.position = track[0] + (track[1] - track[0]).normalized * 7f;
+		laps.PlayerCar = h.ai.transform;
+		laps.LApTExt = Label("LapText", play.transform);
+		laps.MCAPCS = h.cam;
+		Fill(laps);
+		laps.LapCompleteAudio.AddComponent<DisableMeAfterTime2>().DisableTime = 1.5f;
+		laps.FinalLapAudio.AddComponent<DisableMeAfterTime2>().DisableTime = 1.5f;
+		return laps;
 	}
 
 	// An opponent runs the track's centre line; its body and shadow stand on its lane.
@@ -270,9 +280,11 @@ public static class Scenes
 
 	static void Tutorial()
 	{
-		Runner h = CameraAndHorse(Track());
+		Vector3[] track = Track();
+		Runner h = CameraAndHorse(track);
 		TutorialManagerNew tmn = Obj("TutorialManager").AddComponent<TutorialManagerNew>();
 		tmn.PlayScreenObjects = Obj("PlayScreen");
+		LapLine(h, track, tmn.PlayScreenObjects).TMN = tmn;
 		tmn.LoadingObjects = Obj("Loading", null, false);
 		tmn.LoadingText = Label("LoadingText", tmn.LoadingObjects.transform);
 		Fill(tmn);

@@ -181,9 +181,13 @@ public class RaceTests
 		Play.Start("Level1");
 		Play.Wait(1f);
 		PositionCalculator position = Play.Find<PositionCalculator>();
-		Assert.Equal("Position 3/3", Text("PositionText"));
-		Play.Wait(4.5f);
+		for (int frame = 0; frame < 270; frame++)
+		{
+			Host.Frame();
+			Assert.Equal("Position 3/3", Text("PositionText"));
+		}
 		Assert.Equal(2, position.Opp1AI.MyLap);
+		Assert.Equal(2, position.PlayerLapManager.CurrentLap);
 		position.Opp1Mover.speed = position.Opp2Mover.speed = 0;
 		Play.Wait(5f);
 		Assert.Equal(1, position.MyCurrentPosition);

@@ -8,7 +8,7 @@ public class SceneTests
 	[Fact]
 	public void J18_Tutorial_StepsThroughSteeringBoostAndSlowToTheCompleteScreen()
 	{
-		Play.Start("Level_Tutorial", "SOUND=1", "BOOST_PICKUP_NUMBERS=1", "SLOW_PICKUP_NUMBERS=1");
+		Play.Start("Level_Tutorial", "RACE_COMPLETED=1", "SOUND=1", "BOOST_PICKUP_NUMBERS=1", "SLOW_PICKUP_NUMBERS=1");
 		SwipeCS_Tutorial steps = Play.Find<SwipeCS_Tutorial>();
 		TutorialManagerNew screens = Play.Find<TutorialManagerNew>();
 		PlayerCarAI_CS ai = Play.Find<PlayerCarAI_CS>();
