@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Crashes the horse when it runs into a hurdle's rod: the hurdle is knocked, the camera plays its
-/// hurdle-hit clip and shakes, and the revive screen opens 3 seconds later.
+/// hurdle-hit clip and shakes, and the revive screen opens 3 seconds later unless the race is complete.
 /// </summary>
 public class CollisionDetectorCS : MonoBehaviour {
 
@@ -25,8 +25,11 @@ public class CollisionDetectorCS : MonoBehaviour {
 		}
 	}
 
+	// After the finish the level-complete screen stands: no revive screen over it.
 	void ShowReviveBox () {
-		GMCS.ShowReviveObjects ();
+		if (PlayerPrefs.GetInt ("RACE_COMPLETED") != 1) {
+			GMCS.ShowReviveObjects ();
+		}
 	}
 
 	// Not crashed any more: the critical area is passed. REVIVED stays 1 for 3 seconds.

@@ -16,7 +16,7 @@ public class DustIntensityManager : MonoBehaviour
 			PS.startSize = 2;
 		}else {
 			// Start size grows linearly with speed up to 2 at speed 100, e.g. speed 50 gives 1.
-			PS.startSize = (PlayerHomove.speed/25);
+			PS.startSize = (PlayerHomove.speed/50);
 		}
 	}
 }

@@ -134,7 +134,7 @@ public class RaceHelperTests
 		hoMove mover = Play.Find<PlayerCarAI_CS>().PlayerCarMover;
 		mover.speed = 25;
 		Host.Frame();
-		Assert.Equal(1f, Play.Find<DustIntensityManager>().PS.startSize);
+		Assert.Equal(0.5f, Play.Find<DustIntensityManager>().PS.startSize);
 		Assert.Equal(12.5f, Play.Find<TyreDustManager>().GetComponent<ParticleEmitter>().localVelocity.z, 3);
 		Transform wheel = Play.Find<PlayerWheelSpeedManager_CS>().transform;
 		Transform front = Play.Find<player_wheel_rotator>().transform;

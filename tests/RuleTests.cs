@@ -160,6 +160,18 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Hurdles_AHitAfterTheFinishOpensNoReviveScreen()
+	{
+		Play.Start("Level1");
+		Play.Wait(0.5f);
+		Play.Find<LapCountManagerCS>().CurrentLap = 4;
+		Play.Do("wait 0.1", "hit", "wait 5.1");
+		Game_Manager_CS gm = Play.Find<Game_Manager_CS>();
+		Assert.False(gm.Revive_Screen);
+		Assert.True(gm.Level_Complete_Screen);
+	}
+
+	[Fact]
 	public void Revive_ASkippedAdGivesNothingAndTheCountdownFailsTheLevel()
 	{
 		Play.Start("Level1");
