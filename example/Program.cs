@@ -33,8 +33,8 @@ public static class Program
 			case "quit": return false;
 			case "wait": Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 			case "swipe": Swipe(words[1]); break;
-			case "push": Touch(PushArea(), TouchPhase.Began); break;
-			case "release": Touch(PushArea(), TouchPhase.Ended); break;
+			case "push": Touch(PushArea(), TouchPhase.Began, 1); break;
+			case "release": Touch(PushArea(), TouchPhase.Ended, 1); break;
 			case "back": Host.Key("escape"); Host.Frame(); break;
 			case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
 			case "hit": Hurdle(0); break;
@@ -45,9 +45,10 @@ public static class Program
 		return true;
 	}
 
-	static void Touch(Vector2 at, TouchPhase phase)
+	// The push finger is 1, so a swipe while pushing is another finger, as on a device.
+	static void Touch(Vector2 at, TouchPhase phase, int finger = 0)
 	{
-		Host.AddTouch(at, phase);
+		Host.AddTouch(at, phase, finger);
 		Host.Frame();
 	}
 

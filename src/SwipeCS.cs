@@ -56,6 +56,7 @@ public class SwipeCS : MonoBehaviour
 	
 	public hoMove ParentIMove;
 	private Rect swipe_rect;
+	private int pushFinger = -1;		// The finger holding the push area, -1 when none
 
 	public int BridgeStartingPoint1   = 1000;
 	public int BridgeStartingPoint2   = 1000;
@@ -162,17 +163,25 @@ public class SwipeCS : MonoBehaviour
 				Vector2 tch_pos = tch.position;
 				if(boost_rect.Contains(tch_pos))
 				{
-					// Push starts on Began and stops on Ended inside the area. A finger that
-					// slides out or is Canceled never calls the stop methods.
+					// Push starts on Began and stops when that finger ends, is Canceled or slides
+					// out (branch below); other fingers ending here leave it alone.
 					if(tch.phase == TouchPhase.Began)
 					{
+						pushFinger = tch.fingerId;
 					PCAICS.instance.OnPushButtonEnter();
 						PlayerFuelManagerCS.instance.Pusing();
-					} else if (tch.phase == TouchPhase.Ended) {
+					} else if ((tch.phase == TouchPhase.Ended || tch.phase == TouchPhase.Canceled) && tch.fingerId == pushFinger) {
+						pushFinger = -1;
 					PCAICS.instance.OnPushButtonExit();
 						PlayerFuelManagerCS.instance.StopPusing();
 					}
 				}//End of Rect Contains
+				else if(tch.fingerId == pushFinger)
+				{
+					pushFinger = -1;
+					PCAICS.instance.OnPushButtonExit();
+					PlayerFuelManagerCS.instance.StopPusing();
+				}
 				else if(tch.phase == TouchPhase.Began)
 				{
 					//record the start  touches

@@ -112,6 +112,25 @@ public class RaceTests
 		Assert.Equal(0.05f, fuel.FuelConsumtionSpeed, 3);
 		Play.Wait(2f);
 		Assert.Equal(52f, ai.MaxSpeed, 0.2f);
+		// The push also stops when its finger slides out of the area or is canceled, and a swipe
+		// that only ends in the area leaves the drain alone.
+		Play.Do("push");
+		Finger(new Vector2(300, 240), TouchPhase.Moved, 1);
+		Assert.Equal(0.05f, fuel.FuelConsumtionSpeed, 3);
+		Play.Do("push");
+		Finger(new Vector2(300, 48), TouchPhase.Canceled, 1);
+		Assert.Equal(0.05f, fuel.FuelConsumtionSpeed, 3);
+		Finger(new Vector2(300, 240), TouchPhase.Began, 0);
+		Finger(new Vector2(300, 48), TouchPhase.Ended, 0);
+		Assert.Equal(0.05f, fuel.FuelConsumtionSpeed, 3);
+		Play.Wait(0.5f);
+		Assert.Equal(52f, ai.MaxSpeed, 0.2f);
+	}
+
+	static void Finger(Vector2 at, TouchPhase phase, int finger)
+	{
+		Host.AddTouch(at, phase, finger);
+		Host.Frame();
 	}
 
 	[Fact]

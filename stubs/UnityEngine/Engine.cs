@@ -29,6 +29,7 @@ namespace UnityEngine
 	{
 		public Vector2 position { get; set; }
 		public TouchPhase phase { get; set; }
+		public int fingerId { get; set; }
 	}
 
 	// This frame's keys and touches, as the host set them for it.

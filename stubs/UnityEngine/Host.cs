@@ -78,7 +78,7 @@ namespace UnityEngine
 		}
 
 		public static void Key(string name) { nextKeys.Add(name); }
-		public static void AddTouch(Vector2 position, TouchPhase phase) { nextTouches.Add(new Touch { position = position, phase = phase }); }
+		public static void AddTouch(Vector2 position, TouchPhase phase, int fingerId = 0) { nextTouches.Add(new Touch { position = position, phase = phase, fingerId = fingerId }); }
 
 		public static void Run(float seconds)
 		{
