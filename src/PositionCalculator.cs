@@ -87,5 +87,12 @@ public class PositionCalculator : MonoBehaviour {
 			else if(PlayerMover.currentPoint <= Opp1Mover.currentPoint  && PlayerMover.currentPoint > Opp2Mover.currentPoint){MyCurrentPosition =2;}
 			else if(PlayerMover.currentPoint <= Opp1Mover.currentPoint  && PlayerMover.currentPoint <= Opp2Mover.currentPoint){MyCurrentPosition =3;}
 		}
+
+		// 9th Condition
+
+		else if(PlayerLapManager.CurrentLap < Opp1AI.MyLap && PlayerLapManager.CurrentLap < Opp2AI.MyLap)
+		{
+			MyCurrentPosition = 3;
+		}
 	}
 }

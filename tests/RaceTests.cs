@@ -211,6 +211,10 @@ public class RaceTests
 		Play.Wait(5f);
 		Assert.Equal(1, position.MyCurrentPosition);
 		Assert.Equal("Position 1/3", Text("PositionText"));
+		// A lap behind both opponents is last.
+		position.Opp1AI.MyLap = position.Opp2AI.MyLap = position.PlayerLapManager.CurrentLap + 1;
+		Host.Frame();
+		Assert.Equal(3, position.MyCurrentPosition);
 	}
 
 	[Fact]
