@@ -95,6 +95,8 @@ public class Game_Manager_CS : MonoBehaviour
     }
     public void ShowPlayScreenObjects()
     {
+        // A pause's pending freeze must not fire after play has resumed.
+        CancelInvoke("time0");
         // Motion blur and the normal path both force full speed, and only the slow effect keeps
         // half speed. The 0.1 s repeat re-applies scale 1 after effects that may have changed it.
         if (PlayerPrefs.GetInt("MOTION_BLUR", 0) == 1)

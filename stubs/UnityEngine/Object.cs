@@ -173,6 +173,7 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, -1f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Host.invokes.RemoveAll(i => i.target == this); }
+		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
 
 		public Coroutine StartCoroutine(string methodName)
 		{
