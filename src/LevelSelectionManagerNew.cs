@@ -335,8 +335,7 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 			break;
 
 		case 2:
-			// Panels are 1050 apart, so mission n sits at -(n-1) * 1050. Mission 6 uses -5350
-			// rather than -5250.
+			// Panels are 1050 apart, so mission n sits at -(n-1) * 1050.
 			MissionObjectsXpos = -1050;
 
 			break;
@@ -361,7 +360,7 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 
 		case 6:
 
-			MissionObjectsXpos = -5350;
+			MissionObjectsXpos = -5250;
 			
 			break;
 		}

@@ -41,7 +41,8 @@ public class MenuOppAI : MonoBehaviour
 		if (CenterBike.currentPoint + 1 >= 1 && CenterBike.currentPoint + 1 <= 5 )
 	     	{
 
-			if (MYIMOVE.currentPoint >= CenterBike.currentPoint + 1 + 10)
+			// Points 91 to 100 are the rider wrapped behind, not ahead.
+			if (MYIMOVE.currentPoint >= CenterBike.currentPoint + 1 + 10 && MYIMOVE.currentPoint <= 90)
 			{
 
 				MyInnerBody.SetActive (false);
@@ -52,8 +53,6 @@ public class MenuOppAI : MonoBehaviour
 
 				this.gameObject.GetComponent<ObjectFollowCS>().enabled = false;
 
-				// While the 4 second re-enable is pending, the check can fire again and queue
-				// another Invoke.
 				this.Invoke ("EnableInnerBody" , 4);
 		  }
 	     }

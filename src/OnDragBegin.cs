@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-public class OnDragBegin : MonoBehaviour
+public class OnDragBegin : MonoBehaviour, IBeginDragHandler
 {
 	public int temp;
 	void Start () {

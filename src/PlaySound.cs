@@ -69,9 +69,8 @@ public class PlaySound : MonoBehaviour
 		}
 		else
 		{
-			// Unlike the play branch, this loop has no null check, so an empty slot in
-			// awakeAudioSources throws here.
 			for (int i = 0; i < awakeAudioSources.Length; i++) {
+				if(awakeAudioSources[i])
 					awakeAudioSources[i].Pause();
 			}
 		}
@@ -79,6 +78,7 @@ public class PlaySound : MonoBehaviour
 	public void PauseBgMusic()
 	{
 			for (int i = 0; i < awakeAudioSources.Length; i++) {
+				if(awakeAudioSources[i])
 					awakeAudioSources[i].Pause();
 			}
 	}

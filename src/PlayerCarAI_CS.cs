@@ -449,11 +449,16 @@ public class PlayerCarAI_CS : MonoBehaviour {
 				(PlayerCar6 != null) ? PlayerCar6 : Player_empty
 			};
 
+		bool bonusGiven = false;
 		foreach (GameObject objeto in PlayerCarObjects) {
 			// Compares by object, so a shared Player_empty or duplicate PlayerCar1 entry is
-			// activated by every matching slot.
+			// activated by every matching slot; the bonus is given once.
 			if (objeto == PlayerCarObjects[player_carNumber]) {
 				objeto.SetActive (true);
+				if (bonusGiven) {
+					continue;
+				}
+				bonusGiven = true;
 
 				// FASTER START AND TOP SPEED FOR BETTER CARS
 				CurrentSpeed = CurrentSpeed + player_carNumber * 2;

@@ -37,9 +37,8 @@ public class loading_animation : MonoBehaviour
 			yield return new WaitForSeconds(delay_time);
 		}
 		i++;
-		// i wraps after 8, so only the first nine images are ever selected. A shorter array leaves
-		// some passes with every image hidden.
-		if (i > 8)
+		// i wraps after the last image, so each pass shows the next one in turn.
+		if (i >= loading_imgs.Length)
 		{
 			i = 0;
 		}

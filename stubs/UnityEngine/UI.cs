@@ -35,4 +35,5 @@ namespace UnityEngine.UI
 namespace UnityEngine.EventSystems
 {
 	public class PointerEventData { }
+	public interface IBeginDragHandler { void OnBeginDrag(PointerEventData eventData); }
 }
