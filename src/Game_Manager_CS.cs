@@ -37,14 +37,13 @@ public class Game_Manager_CS : MonoBehaviour
         // Statics outlive scene loads, so the next-level flag and name are reset for every newly
         // loaded level.
         isNextLevel = false;
-        Game_Manager_CS.NextLevel_name = string.Empty;
-        // -1 keeps the screen from dimming during play.
-        Screen.sleepTimeout = -1;
+        NextLevel_name = string.Empty;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         ShowPlayScreenObjects();
         PlayerPrefs.SetInt("CURRENT_CASH", 0);
         PlayerPrefs.SetInt("HurdlesCrossed", 0);
         mute_oppo_audios(false);
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
     void mute_oppo_audios(bool status)
     {

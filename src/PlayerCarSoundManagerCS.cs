@@ -38,7 +38,7 @@ public class PlayerCarSoundManagerCS : MonoBehaviour {
 
 		// Integer Range excludes the upper bound, so values are 1 to 5 and one case always
 		// reschedules.
-		switch((int)(Random.Range (1, 6))) {
+		switch(Random.Range (1, 6)) {
 
 		case 1:
 			Invoke ("DecreasePitch", 5f);
@@ -68,8 +68,8 @@ public class PlayerCarSoundManagerCS : MonoBehaviour {
 	void play_engine_sound() {
 
 		// DYNAMIC PITCH
-		CarSound.pitch = ( CarSoundMinPitch + ( CarSoundMaxPitch - CarSoundMinPitch) * ((base.gameObject.GetComponent<hoMove>().speed 
-		                                                                                 - CarMinSpeed)/(CarMaxSpeed - CarMinSpeed)) ) / val / 1f;
+		CarSound.pitch = ( CarSoundMinPitch + ( CarSoundMaxPitch - CarSoundMinPitch) * ((gameObject.GetComponent<hoMove>().speed 
+		                                                                                 - CarMinSpeed)/(CarMaxSpeed - CarMinSpeed)) ) / val;
 		
 		// val returns to 1 over about 100 frames, so each dip fades out.
 		if (val > 1f) {

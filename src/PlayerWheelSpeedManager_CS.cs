@@ -19,7 +19,7 @@ public class PlayerWheelSpeedManager_CS : MonoBehaviour {
 		if (Time.timeScale != 0F) {
 			
 			// ROTATE WHEELS BY CURRENT MOVE SPEED
-			base.transform.Rotate(PlayerMover.speed / Temp, 0, 0);
+			transform.Rotate(PlayerMover.speed / Temp, 0, 0);
 		}
 	}
 	

@@ -28,7 +28,7 @@ public class ShakerCS : MonoBehaviour {
 		{
 			// Angle noise accumulates on the current rotation rather than being reset around a
 			// rest pose.
-			base.gameObject.transform.localEulerAngles += new Vector3(Random.Range(-0.5f, 0.5f),Random.Range(-0.5f, 0.5f),Random.Range(-0.5f, 0.5f)) * shakeAmount;
+			transform.localEulerAngles += new Vector3(Random.Range(-0.5f, 0.5f),Random.Range(-0.5f, 0.5f),Random.Range(-0.5f, 0.5f)) * shakeAmount;
 			
 			shake -= Time.deltaTime * decreaseFactor;
 
