@@ -11,7 +11,7 @@ public class BoostPickupsMang : MonoBehaviour {
 	public Color NormalColor ;
 	public Color FaintColor ; 
 	public Color AcquiredColor ; 
-	private  float temp = 0;
+	private  float alphaValue = 0;
 	public float MinAlphaValue = 50f;
 	public float MaxAlphaValue = 200f;
 	public float BlinkingSpeedLight = 5f;
@@ -26,7 +26,7 @@ public class BoostPickupsMang : MonoBehaviour {
 	{
 	
 		// Starting above MaxAlphaValue makes the first blink step fade down.
-		temp = MaxAlphaValue + 1;
+		alphaValue = MaxAlphaValue + 1;
 
 		BoostInappButton.SetActive (false);
 	}
@@ -61,26 +61,26 @@ public class BoostPickupsMang : MonoBehaviour {
 			// Alpha moves in 0 to 255 units, bouncing between MinAlphaValue and MaxAlphaValue.
 			// With 200, 50 and step 5 that is 30 frames per direction, so the rate depends on
 			// frame rate.
-			if(!reducing && temp >= MaxAlphaValue)
+			if(!reducing && alphaValue >= MaxAlphaValue)
 			{
 				reducing = true;
 			}
-			else if(reducing && temp <= MinAlphaValue)
+			else if(reducing && alphaValue <= MinAlphaValue)
 			{
 				reducing = false;
 			}
 			
 			if(reducing)
 			{
-				temp -= BlinkingSpeedLight;
+				alphaValue -= BlinkingSpeedLight;
 			}
 			else if(!reducing)
 			{
-				temp += BlinkingSpeedDark;
+				alphaValue += BlinkingSpeedDark;
 			}
 			
 			// Converts to Color's 0 to 1 range, e.g. 200 / 255 is about 0.78.
-			FaintColor.a = temp/255;
+			FaintColor.a = alphaValue/255;
 			
 			BoostImage.color = FaintColor ;
 		}

@@ -11,7 +11,7 @@ public class HealthPickUpAndRiviveAnim : MonoBehaviour {
 	public Color NormalColor;
 	public Color FaintColor;
 
-	private float temp = 0;
+	private float alphaValue = 0;
 
 	public float MinAlphaValue = 50f;
 	public float MaxAlphaValue = 200f;
@@ -28,7 +28,7 @@ public class HealthPickUpAndRiviveAnim : MonoBehaviour {
 	void Start () 
 	{
 
-		temp = MaxAlphaValue + 1;
+		alphaValue = MaxAlphaValue + 1;
 
 		// Resets both flags when the scene starts so a stale value does not start the blink.
 		PlayerPrefs.SetInt ("REVIVED" , 0);
@@ -70,25 +70,25 @@ public class HealthPickUpAndRiviveAnim : MonoBehaviour {
 			
 			// Large steps can overshoot the bounds, e.g. 201 + 60 gives 261, so alpha goes past 1
 			// before the next reversal.
-			if(!reducing && temp >= MaxAlphaValue)
+			if(!reducing && alphaValue >= MaxAlphaValue)
 			{
 				reducing = true;
 			}
-			else if(reducing && temp <= MinAlphaValue)
+			else if(reducing && alphaValue <= MinAlphaValue)
 			{
 				reducing = false;
 			}
 			
 			if(reducing)
 			{
-				temp -= BlinkingSpeedLight;
+				alphaValue -= BlinkingSpeedLight;
 			}
 			else if(!reducing)
 			{
-				temp += BlinkingSpeedDark;
+				alphaValue += BlinkingSpeedDark;
 			}
 			
-			FaintColor.a = temp/255;
+			FaintColor.a = alphaValue/255;
 			
 			MyImage.color = FaintColor ;
 		}
@@ -100,25 +100,25 @@ public class HealthPickUpAndRiviveAnim : MonoBehaviour {
 			BlinkingSpeedLight = 10.0f;
 			BlinkingSpeedDark = 10.0f;
 			
-			if(!reducing && temp >= MaxAlphaValue)
+			if(!reducing && alphaValue >= MaxAlphaValue)
 			{
 				reducing = true;
 			}
-			else if(reducing && temp <= MinAlphaValue)
+			else if(reducing && alphaValue <= MinAlphaValue)
 			{
 				reducing = false;
 			}
 			
 			if(reducing)
 			{
-				temp -= BlinkingSpeedLight;
+				alphaValue -= BlinkingSpeedLight;
 			}
 			else if(!reducing)
 			{
-				temp += BlinkingSpeedDark;
+				alphaValue += BlinkingSpeedDark;
 			}
 			
-			FaintColor.a = temp/255;
+			FaintColor.a = alphaValue/255;
 			
 			MyImage.color = FaintColor ;
 		}

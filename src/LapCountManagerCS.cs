@@ -18,19 +18,19 @@ public class LapCountManagerCS : MonoBehaviour {
 	public GameObject FireWorks;
 	public Text LApTExt;
 	public bool knock_out;
-	private bool once1;
+	private bool completionFired;
 	public bool CanPlaySound=true;
 	public MainCamAnimationPlayerCS MCAPCS;
 	public GameObject LapCompleteAudio;
 	public GameObject FinalLapAudio;
 	public TutorialManagerNew TMN;
 	void Start () {
-		CCT ();
+		EnableLapCheck ();
 		PlayerPrefs.SetInt ("RACE_COMPLETED", 0);
 		PlayerPrefs.SetInt ("FINAL_LAP", 0);
 	}
 
-	void CCT () {
+	void EnableLapCheck () {
 		Can_Ccheck = true;
 	}
 
@@ -95,10 +95,10 @@ public class LapCountManagerCS : MonoBehaviour {
 				LApTExt.text = CurrentLap + string.Empty;
 		}
 
-		// once1 makes the completion sequence fire a single time even though Update keeps running.
-		if (CanShowFireWorks && !once1) {
+		// The completion sequence fires a single time even though Update keeps running.
+		if (CanShowFireWorks && !completionFired) {
 			if (CurrentLap == (FinalLap + 1) || eliminator.complete_on_eliminate) {
-				once1 = true;
+				completionFired = true;
 
 				if (Application.loadedLevelName != "Level_Tutorial") {
 					Invoke ("OnLevelComplete", 0f);
@@ -137,7 +137,7 @@ public class LapCountManagerCS : MonoBehaviour {
 			}
 
 		} else if (Vector3.Distance(transform.position, PlayerCar.position) > 20) {
-			CCT ();
+			EnableLapCheck ();
 		}
 	}
 }

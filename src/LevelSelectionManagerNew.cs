@@ -12,7 +12,7 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 	public Text LoadingText;
 	public GameObject LoadingObjects;
 	public ScrollManager SM;
-	private int temp;
+	private int touchState;
 	Rect RectFire;
 	public float MaxObjectSize=2f;
 	public float MinObjectSize=1f;
@@ -388,17 +388,17 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 			if (Input.touchCount > 0 && Input.GetTouch (i).phase == TouchPhase.Began || (Input.touchCount > 0 && Input.GetTouch (i).phase == TouchPhase.Moved) || (Input.touchCount > 0 && Input.GetTouch (i).phase == TouchPhase.Stationary)) {
 
 				if(RectFire.Contains (Input.GetTouch (i).position)){
-					temp = 1;
+					touchState = 1;
 
 				}
 			}else if (Input.touchCount > 0 && Input.GetTouch (i).phase == TouchPhase.Ended || Input.touchCount > 0 && Input.GetTouch (i).phase == TouchPhase.Canceled) {
 				
 				if(RectFire.Contains (Input.GetTouch (i).position)){
-					temp = 2;
+					touchState = 2;
 				}
 
 			} else {
-				temp = 3;
+				touchState = 3;
 			}
 		}
 	}
@@ -410,41 +410,41 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 	/// </summary>
 	public void OnScroll () {
 
-		int FiledValue = (int)(ScrollView.horizontalNormalizedPosition * 1000f);
-		if (FiledValue <= 100) {
+		int ScrollValue = (int)(ScrollView.horizontalNormalizedPosition * 1000f);
+		if (ScrollValue <= 100) {
 			//Mission 1
-			if (FiledValue < 0) {
+			if (ScrollValue < 0) {
 
 			}else {
-				ScrollView.content.GetChild (0).localScale = new Vector3 (MaxObjectSize - FiledValue/100f, MaxObjectSize - FiledValue/100f, 0f);
+				ScrollView.content.GetChild (0).localScale = new Vector3 (MaxObjectSize - ScrollValue/100f, MaxObjectSize - ScrollValue/100f, 0f);
 			}
-		} else if (FiledValue > 100 && FiledValue <= 250) {
+		} else if (ScrollValue > 100 && ScrollValue <= 250) {
 
-			ScrollView.content.GetChild (1).localScale = new Vector3 (MinObjectSize + (FiledValue - 100) / 150f , MinObjectSize + (FiledValue - 100) / 150f, 0f);
+			ScrollView.content.GetChild (1).localScale = new Vector3 (MinObjectSize + (ScrollValue - 100) / 150f , MinObjectSize + (ScrollValue - 100) / 150f, 0f);
 
-		}else if (FiledValue > 250 && FiledValue <= 350){
+		}else if (ScrollValue > 250 && ScrollValue <= 350){
 
-			ScrollView.content.GetChild (1).localScale = new Vector3 (MaxObjectSize - (FiledValue - 250) / 100f , MaxObjectSize - (FiledValue - 250) / 100f, 0f);
+			ScrollView.content.GetChild (1).localScale = new Vector3 (MaxObjectSize - (ScrollValue - 250) / 100f , MaxObjectSize - (ScrollValue - 250) / 100f, 0f);
 
-		}else if (FiledValue > 350 && FiledValue <= 500) {
+		}else if (ScrollValue > 350 && ScrollValue <= 500) {
 
-			ScrollView.content.GetChild (2).localScale = new Vector3 (MinObjectSize + (FiledValue - 350)/150f, MinObjectSize + (FiledValue - 350)/150f, 0f);
+			ScrollView.content.GetChild (2).localScale = new Vector3 (MinObjectSize + (ScrollValue - 350)/150f, MinObjectSize + (ScrollValue - 350)/150f, 0f);
 
-		}else if (FiledValue > 500 && FiledValue <= 600) {
+		}else if (ScrollValue > 500 && ScrollValue <= 600) {
 
-			ScrollView.content.GetChild (2).localScale = new Vector3 (MaxObjectSize - (FiledValue - 500)/100f, MaxObjectSize - (FiledValue - 500)/100f, 0f);
+			ScrollView.content.GetChild (2).localScale = new Vector3 (MaxObjectSize - (ScrollValue - 500)/100f, MaxObjectSize - (ScrollValue - 500)/100f, 0f);
 
-		}else if (FiledValue > 600 && FiledValue <= 750) {
+		}else if (ScrollValue > 600 && ScrollValue <= 750) {
 
-			ScrollView.content.GetChild (3).localScale = new Vector3 (MinObjectSize + (FiledValue - 600)/150f , MinObjectSize + (FiledValue - 600)/150f , 0f);
+			ScrollView.content.GetChild (3).localScale = new Vector3 (MinObjectSize + (ScrollValue - 600)/150f , MinObjectSize + (ScrollValue - 600)/150f , 0f);
 
-		}else if (FiledValue > 750 && FiledValue <= 850) {
+		}else if (ScrollValue > 750 && ScrollValue <= 850) {
 
-			ScrollView.content.GetChild (3).localScale = new Vector3 (MaxObjectSize -(FiledValue - 750)/100f , MaxObjectSize -(FiledValue - 750)/100f , 0f);
+			ScrollView.content.GetChild (3).localScale = new Vector3 (MaxObjectSize -(ScrollValue - 750)/100f , MaxObjectSize -(ScrollValue - 750)/100f , 0f);
 
-		}else if (FiledValue > 850 && FiledValue <= 1000) {
+		}else if (ScrollValue > 850 && ScrollValue <= 1000) {
 
-			ScrollView.content.GetChild (4).localScale = new Vector3 (MinObjectSize + (FiledValue - 850)/150f, MinObjectSize + (FiledValue - 850)/150f, 0f);
+			ScrollView.content.GetChild (4).localScale = new Vector3 (MinObjectSize + (ScrollValue - 850)/150f, MinObjectSize + (ScrollValue - 850)/150f, 0f);
 		
 		}
 
@@ -471,7 +471,7 @@ public class LevelSelectionManagerNew : MonoBehaviour {
 	}
 
 	void OnGUIs(){
-		GUI.Label (new Rect(Screen.width * 0.25f, Screen.height * 0.4f, 200f, 40f), "Temp :" + temp);
+		GUI.Label (new Rect(Screen.width * 0.25f, Screen.height * 0.4f, 200f, 40f), "Temp :" + touchState);
 	}
 
 	public void LoadTutorialLevel(){

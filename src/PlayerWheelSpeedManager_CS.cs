@@ -6,7 +6,7 @@ public class PlayerWheelSpeedManager_CS : MonoBehaviour {
 	public hoMove PlayerMover; 		// Player Car Move Script
 
 	// PRIVATE VALUES
-	private float Temp = 5f;		// Temp Value
+	private float SpeedDivisor = 5f;	// Speed Divided By This Gives Degrees Per Frame
 	
 	void Start() {
 
@@ -19,7 +19,7 @@ public class PlayerWheelSpeedManager_CS : MonoBehaviour {
 		if (Time.timeScale != 0F) {
 			
 			// ROTATE WHEELS BY CURRENT MOVE SPEED
-			transform.Rotate(PlayerMover.speed / Temp, 0, 0);
+			transform.Rotate(PlayerMover.speed / SpeedDivisor, 0, 0);
 		}
 	}
 	
