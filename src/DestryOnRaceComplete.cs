@@ -11,11 +11,11 @@ public class DestryOnRaceComplete : MonoBehaviour
 	void Start () 
 	{
 	
-		this.InvokeRepeating ("Update_" , 2.0f , 1.0f);
+		this.InvokeRepeating ("CheckRaceCompleted" , 2.0f , 1.0f);
 	}
 	
 
-	void Update_ ()
+	void CheckRaceCompleted ()
 	{
 		if (PlayerPrefs.GetInt ("RACE_COMPLETED" , 0) == 1)
 		{

@@ -16,7 +16,7 @@ public class EnableOnTimeScale1 : MonoBehaviour
 	
 	}
 
-	void ds()
+	void DisableRods()
 	{
 		Rod1.SetActive (false);
 		Rod2.SetActive (false);

@@ -13,10 +13,10 @@ public class MenuLoaderAfterSplash : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		this.Invoke ("LM" , LoadingDelay);	
+		this.Invoke ("LoadScene" , LoadingDelay);	
 	}
 	
-	void LM ()
+	void LoadScene ()
 	{
 		Application.LoadLevel (SceneName);
 		}

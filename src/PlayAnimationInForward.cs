@@ -11,9 +11,9 @@ public class PlayAnimationInForward : MonoBehaviour {
 	}
 	
 	public void PlayAnimation () {
-		Invoke("PA",DelayTime);
+		Invoke("PlayDelayed",DelayTime);
 	}
-	void PA()
+	void PlayDelayed()
 	{
 		// Speed is set before Play. DelayTime counts in scaled time.
 		GetComponent<Animation>()[AnimationName].speed = AnimationSpeed;

@@ -10,9 +10,9 @@ public class PlayAnimationInReverse : MonoBehaviour {
 	}
 	
 	public void PlayReverseAnimation () {
-		Invoke("PA",DelayTime);
+		Invoke("PlayDelayed",DelayTime);
 	}
-	void PA()
+	void PlayDelayed()
 	{
 		GetComponent<Animation>()[AnimationName].speed =-1;
 		// With negative speed the clip plays backward, so time starts at its length to run from
